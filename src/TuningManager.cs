@@ -365,6 +365,7 @@ public partial class TuningManager : MonoBehaviour {
 					} 
 				}
 				if (selectedRimType != TheManager.currentRimType) {
+					deepRims [0].SetActive (true);
 					currentArrayNumber = 0;
 					currentArrayNumberToRemember = currentRimArrayNumber;
 				}

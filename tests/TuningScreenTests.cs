@@ -124,6 +124,42 @@ public class TuningScreenTests {
 		Assert.Equal (1f, wrong.tuning.allButtonsScrollObject.GetComponent<UIPanel> ().alpha);
 	}
 
+	// Issue 5: rim types.
+	[Fact]
+	public void InstalledRimTypePreviewsTheInstalledRimAtItsSize () {
+		Press ("BodyParts", "RIMS", "RACING RIMS");
+		Assert.True (tuning.rimSizeSetterParent.activeSelf);
+		Assert.Equal (2, tuning.currentRimSizeLevel);
+		Assert.Equal (0.5f, tuning.rimSizeSlider.value);
+		Assert.True (tuning.smallerRimSizeButton.isEnabled && tuning.biggerRimSizeButton.isEnabled);
+		Assert.Equal (1f, tuning.currentPartKeeper.wheelPositions [3].transform.localScale.x);
+		Assert.Equal (new[] { "RacingRim1FL" }, Active (tuning.racingRimsFL));
+		Assert.Equal (new[] { "RacingRim1RR" }, Active (tuning.racingRimsRR));
+		Assert.Equal (1, tuning.currentArrayNumberToRemember);
+		Assert.True (tuning.installedSprite.activeSelf);
+		Assert.False (tuning.costParent.activeSelf || tuning.installButton.activeSelf);
+		Assert.Equal ("installing", tuning.currentOperationType);
+	}
+
+	[Fact]
+	public void OtherRimTypePreviewsItsFirstRimWithInstallButtonAndPrice () {
+		PlayerPrefs.SetString ("Car1CurrentTireSizeID", "20");
+		Press ("BodyParts", "RIMS", "RACING RIMS");
+		// Back in the rim list, as the screen's back button leaves it.
+		tuning.currentOperationType = "selectingAlt";
+		tuning.SelectButton ("DEEP DISH RIMS");
+		Assert.Empty (Active (tuning.racingRimsFL));
+		Assert.Equal (new[] { "DeepDishRim0FL" }, Active (tuning.deepRimsFL));
+		Assert.Equal (new[] { "DeepDishRim0" }, Active (tuning.deepRims));
+		Assert.Equal (0, tuning.currentArrayNumber);
+		Assert.Equal (1, tuning.currentArrayNumberToRemember);
+		Assert.True (tuning.installButton.activeSelf && tuning.costParent.activeSelf);
+		Assert.Equal (1350, tuning.currentPrice);
+		Assert.True (tuning.smallerRimSizeButton.isEnabled);
+		Assert.False (tuning.biggerRimSizeButton.isEnabled);
+		Assert.Equal (1.1f, tuning.currentPartKeeper.wheelPositions [0].transform.localScale.x);
+	}
+
 	// Issue 6: paint, window tint and LEDs.
 	[Fact]
 	public void PaintOpensTheColourSetterWithTheSavedValues () {
