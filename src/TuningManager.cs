@@ -713,6 +713,7 @@ public partial class TuningManager : MonoBehaviour {
 						if (TheManager.currentVinylType == "Plain") {
 							if (currentShowingTextures [i].name == TheManager.currentVinylID) {
 								currentArrayNumber = i;
+								currentArrayNumberToRemember = i;
 							}
 						} else {
 							currentArrayNumber = 0;

@@ -224,6 +224,36 @@ public class TuningScreenTests {
 		Assert.Equal ("installing", tuning.currentOperationType);
 	}
 
+	// Issue 8: vinyls.
+	[Fact]
+	public void InstalledVinylGroupSelectsAndRemembersTheSavedVinyl () {
+		PlayerPrefs.SetString ("Car1CurrentVinylType", "Plain");
+		PlayerPrefs.SetString ("Car1CurrentVinylID", "Plain03");
+		Press ("Visual", "VINYLS", "PLAIN VINYLS");
+		Assert.Equal (new[] { "Plain01", "Plain02", "Plain03" }, tuning.currentShowingTextures.Select (t => t.name));
+		Assert.Equal (3, tuning.partSelectorDots.transform.childCount);
+		Assert.Equal (2, tuning.currentArrayNumber);
+		Assert.Equal (2, tuning.currentArrayNumberToRemember);
+		Assert.Equal (40f, tuning.partSelectorDots.transform.localPosition.y);
+		Assert.Equal ("vinyl", tuning.tuningColorSetter.paintingType);
+		Assert.Equal (1f, tuning.tuningColorSetter.transparency);
+		Assert.True (tuning.colorSetterParent.activeSelf);
+		Assert.Equal ("1,200", tuning.costLabel.text);
+		Assert.Equal ("installing", tuning.currentOperationType);
+	}
+
+	[Fact]
+	public void OtherVinylGroupPreviewsItsFirstTextureOnTheCar () {
+		Press ("Visual", "VINYLS", "CAMOUFLAGE VINYLS");
+		Texture2D[] loaded = tuning.currentShowingTextures;
+		Assert.Equal (0, tuning.currentArrayNumber);
+		Assert.Equal (-1000, tuning.currentArrayNumberToRemember);
+		Assert.Equal ("Camouflage01", tuning.TheManager.vinylMat.mainTexture.name);
+		Assert.False (tuning.colorSetterParent.activeSelf);
+		tuning.SelectButton ("CAMOUFLAGE VINYLS");
+		Assert.Same (loaded, tuning.currentShowingTextures);
+	}
+
 	// Issue 9: performance packages.
 	[Fact]
 	public void PerformancePackageShowsABoxForEachLevelFromTheInstalledOne () {
