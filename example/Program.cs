@@ -45,7 +45,8 @@ public static class Program {
 			lines.Add ("cost label: \"" + t.costLabel.text + "\"   current price: " + t.currentPrice + "   metal price: " + t.currentMetalPrice);
 		}
 		if (t.currentShowingArray != null) {
-			lines.Add ("alternatives shown: " + string.Join (", ", t.currentShowingArray.Where (part => part.activeSelf).DefaultIfEmpty ().Select (part => part == null ? "none" : part.name + " (partNo " + part.GetComponent<PartProperties> ().partNo + ", price " + part.GetComponent<PartProperties> ().price + ")")));
+			lines.Add ("alternatives shown: " + string.Join (", ", t.currentShowingArray.Where (part => part.activeSelf).DefaultIfEmpty ().Select (part => part == null ? "none" : part.name + " (partNo " + part.GetComponent<PartProperties> ().partNo + ", price " + part.GetComponent<PartProperties> ().price + ")"))
+				+ (t.currentPartsName == "WIDE BODIES" ? "; installed wheel x " + F (t.installedWheelWidthX) : ""));
 		}
 		if (t.selectorDotsParent.activeSelf) {
 			lines.Add ("selector: " + t.partSelectorDots.transform.childCount + " dots, parent at " + t.partSelectorDots.transform.localPosition + ", index " + t.currentArrayNumber
