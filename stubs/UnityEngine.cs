@@ -12,12 +12,12 @@ namespace UnityEngine {
 	public class Object {
 		public virtual string name { get; set; }
 
-		/// <summary>Copies the original's whole hierarchy with its components under parent. Fields
-		/// of the copied components that point into the original point into the copy.</summary>
+		/// <summary>Copies the original game object's whole hierarchy with its components under
+		/// parent. Fields of the copied components that point into the original point into the
+		/// copy.</summary>
 		public static T Instantiate<T> (T original, Transform parent) where T : Object {
 			var copies = new Dictionary<Object, Object> ();
-			GameObject root = original is Component c ? c.gameObject : (GameObject)(Object)original;
-			GameObject copy = CopyHierarchy (root, copies);
+			GameObject copy = CopyHierarchy ((GameObject)(Object)original, copies);
 			foreach (Component component in copies.Values.OfType<Component> ()) {
 				for (Type type = component.GetType (); type != typeof(Component); type = type.BaseType) {
 					foreach (FieldInfo field in type.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
@@ -49,12 +49,9 @@ namespace UnityEngine {
 			return copy;
 		}
 
-		/// <summary>Takes effect at once: the object leaves its parent's hierarchy.</summary>
+		/// <summary>Takes effect at once: the game object leaves its parent's hierarchy.</summary>
 		public static void Destroy (Object obj) {
-			GameObject gameObject = obj is Component c ? c.gameObject : obj as GameObject;
-			if (gameObject != null) {
-				gameObject.transform.parent = null;
-			}
+			((GameObject)obj).transform.parent = null;
 		}
 	}
 
