@@ -10,14 +10,13 @@ public class TuningScene {
 	public static readonly string[] PerformanceLabels = { "ENGINE", "TRANSMISSION", "GEARBOX", "NITROUS OXIDE", "TURBOCHARGER", "SUPERCHARGER", "STEERING SYSTEM", "TIRES", "SUSPENSIONS", "BRAKES", "ECU" };
 
 	public TuningManager tuning;
-	public GameManager manager;
 	readonly Dictionary<string, GameObject> tabLists = new Dictionary<string, GameObject> ();
 	readonly Dictionary<string, GameObject[]> tabButtons = new Dictionary<string, GameObject[]> ();
 
 	public TuningScene () {
 		GameObject screen = Make ("TuningScreen", null);
 		tuning = screen.AddComponent<TuningManager> ();
-		manager = Make ("GameManager", null).AddComponent<GameManager> ();
+		GameManager manager = Make ("GameManager", null).AddComponent<GameManager> ();
 		tuning.TheManager = manager;
 		manager.carPriceMultiplier = 1.5f;
 		manager.wideBodyMat = new Material ("WideBody");

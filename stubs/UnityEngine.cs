@@ -232,16 +232,16 @@ namespace UnityEngine {
 			values [key] = value.ToString (CultureInfo.InvariantCulture);
 		}
 
-		public static string GetString (string key, string defaultValue = "") {
-			return values.TryGetValue (key, out string value) ? value : defaultValue;
+		public static string GetString (string key) {
+			return values.TryGetValue (key, out string value) ? value : "";
 		}
 
 		public static int GetInt (string key, int defaultValue = 0) {
 			return int.TryParse (GetString (key), NumberStyles.Integer, CultureInfo.InvariantCulture, out int value) ? value : defaultValue;
 		}
 
-		public static float GetFloat (string key, float defaultValue = 0) {
-			return float.TryParse (GetString (key), NumberStyles.Float, CultureInfo.InvariantCulture, out float value) ? value : defaultValue;
+		public static float GetFloat (string key) {
+			return float.TryParse (GetString (key), NumberStyles.Float, CultureInfo.InvariantCulture, out float value) ? value : 0;
 		}
 
 		public static void DeleteAll () {
