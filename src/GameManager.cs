@@ -62,7 +62,7 @@ public class GameManager : MonoBehaviour {
 	public Material carLedMat;
 	public Material vinylMat;
 
-	// The current car's price class: every price shown for it is its base amount times this.
+	// The current car's price class: paintPrice and partPrice give the base amount times this.
 	public float carPriceMultiplier = 1f;
 
 	/// <summary>Loads the current player's current car and that car's saved values. With setColors
